@@ -266,6 +266,35 @@ namespace TestAppInvoice
         public string AmountInWords { get; set; }
     }
 
+    public class InvoiceDetails
+    {
+        public string SLNumber { get; set; }
+        public string ItemCode { get; set; }
+        public string ItemName { get; set; }
+        public string HSNCode { get; set; }
+        public string UnitName { get; set; }
+        public double UnitPrice { get; set; }
+        public double Quantity { get; set; }
+        public double GrossAmount { get; set; }
+        public double DiscRate { get; set; }
+        public double DiscAmount { get; set; }
+        public double SpDiscRate { get; set; }
+        public double SpDiscAmount { get; set; }
+        public double GSTRate { get; set; }
+        public double GSTAmount { get; set; }
+        public double NetUnitRate { get; set; }
+    }
+
+    public class GSTDetails
+    {
+        public double GSTRate { get; set; }
+        public double NetAmount { get; set; }
+        public double CGSTRate { get; set; }
+        public double CGSTAmount { get; set; }
+        public double SGSTRate { get; set; }
+        public double SGSTAmount { get; set; }
+    }
+
     /// <summary>
     /// The document starts with empty parts, so a failed load still yields non-null Company, Header
     /// and lists.
