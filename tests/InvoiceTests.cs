@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
 using TestAppInvoice;
 using Xunit;
 
@@ -56,6 +59,25 @@ namespace Tests
             Assert.Equal("Ninety Nine Lakh Ninety Nine Thousand Nine Hundred Ninety Nine", objN2W.Number2Words(9999999));
             Assert.Equal("Two Crore Five", objN2W.Number2Words(20000005));
             Assert.Equal("One Hundred Twenty Crore Thirty Lakh", objN2W.Number2Words(1203000000));
+        }
+
+        [Fact]
+        public void DialogueOpensWithHeadNumber()
+        {
+            using (PrintInvoiceDialogue objDialogue = new PrintInvoiceDialogue { strArgHeadNumber = "1" })
+            {
+                objDialogue.Show();
+                TextBox txtNumber = objDialogue.Controls.OfType<Panel>().Single().Controls.OfType<TextBox>().Single();
+                Assert.Equal("101", txtNumber.Text);
+
+                ReportViewer rptViewer = objDialogue.Controls.OfType<ReportViewer>().Single();
+                Assert.EndsWith("Invoice.rdlc", rptViewer.LocalReport.ReportPath);
+                Assert.Equal(new[] { "CompanyInfo", "InvoiceHeader", "InvoiceDetails", "GSTDetails" },
+                    rptViewer.LocalReport.DataSources.Select(d => d.Name));
+                InvoiceHeader objHeader = ((List<InvoiceHeader>)rptViewer.LocalReport.DataSources[1].Value).Single();
+                Assert.Equal("101", objHeader.InvNumber);
+                Assert.Equal(3, ((List<InvoiceDetails>)rptViewer.LocalReport.DataSources[2].Value).Count);
+            }
         }
     }
 }
