@@ -42,6 +42,7 @@ namespace Tests
             Assert.Equal(2, objInvDoc.TaxGroup.Count);
 
             Assert.Equal("-", objInvPrint.GetInvoiceDetails(2).Header.CustState);
+            Assert.Throws<System.FormatException>(() => objInvPrint.GetInvoiceDetails(3));
         }
 
         [Fact]

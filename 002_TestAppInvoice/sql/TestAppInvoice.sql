@@ -57,7 +57,8 @@ INSERT INTO MstrItems VALUES
   (1, 'P100', 'Steel Plate', '7210', 1), (2, 'R200', 'Rice', '1006', 2), (3, 'S300', 'Soap', '3401', 1);
 
 -- Head 1: invoice 101 of year 18, series 7, with lines at 5% and 18% GST.
--- Head 2: invoice 102, a customer with no state. Head 3: invoice 103, but in series 8.
+-- Head 2: invoice 102, a customer with no state. Head 3: invoice 103, but in series 8, with a
+-- line whose quantity is missing.
 INSERT INTO TransSalesHead VALUES
   (1, 18, 7, 101, '2018-06-15', 1, 33, 'Ravi Stores', '4 Main Street, Chennai', '33AAACR5678B1Z2',
    'AAACR5678B', 'DC-55', '2018-06-15', 'Door delivery', 'Goods once sold', 'Thank you',
@@ -72,4 +73,5 @@ INSERT INTO TransSalesDetails VALUES
   (1, 3, 50, 50, 2, 100, 10, 10, 0, 0, 90, 18, 16.20, 106.20),
   (1, 2, 60, 60, 15, 900, 0, 0, 2, 18, 882, 5, 44.10, 926.10),
   (2, 1, 200, 200, 1, 200, 0, 0, 0, 0, 200, 18, 36, 236),
-  (3, 2, 50, 50, 2, 100, 0, 0, 0, 0, 100, 5, 5, 105);
+  (3, 2, 50, 50, 2, 100, 0, 0, 0, 0, 100, 5, 5, 105),
+  (3, 1, 200, 200, NULL, 200, 0, 0, 0, 0, 200, 18, 36, 236);

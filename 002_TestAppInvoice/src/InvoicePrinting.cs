@@ -73,7 +73,8 @@ namespace TestAppInvoice
 
         /// <summary>
         /// Despite the parameter name this expects a head number, not a transaction number; all
-        /// three queries filter on TransHeadNumber.
+        /// three queries filter on TransHeadNumber. A value that can not be read throws, so no partly
+        /// filled invoice is returned.
         /// </summary>
         public InvoiceDocument GetInvoiceDetails(long InvoiceNumber)
         {
@@ -216,6 +217,7 @@ namespace TestAppInvoice
             catch (Exception exErr)
             {
                 string strMyErr = exErr.Message;
+                throw;
             }
 
             return objInvDoc;
@@ -296,8 +298,8 @@ namespace TestAppInvoice
     }
 
     /// <summary>
-    /// The document starts with empty parts, so a failed load still yields non-null Company, Header
-    /// and lists.
+    /// The document starts with empty parts, so an invoice that is not found still yields non-null
+    /// Company, Header and lists.
     /// </summary>
     public class InvoiceDocument
     {

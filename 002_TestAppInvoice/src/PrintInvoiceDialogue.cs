@@ -66,7 +66,16 @@ namespace TestAppInvoice
 
         private void ShowInvoice(long lngHeadNumber)
         {
-            InvoiceDocument objInvDoc = objInvPrint.GetInvoiceDetails(lngHeadNumber);
+            InvoiceDocument objInvDoc;
+            try
+            {
+                objInvDoc = objInvPrint.GetInvoiceDetails(lngHeadNumber);
+            }
+            catch (Exception exErr)
+            {
+                MessageBox.Show("The invoice can not be read: " + exErr.Message);
+                return;
+            }
 
             rptInvoice.LocalReport.ReportPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Invoice.rdlc");
             rptInvoice.LocalReport.DataSources.Clear();
