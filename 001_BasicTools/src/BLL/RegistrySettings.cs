@@ -23,7 +23,7 @@ namespace BasicTools.BLL
             {
                 // The subkey is created under the key name, but the value is written directly on
                 // the current-user root with the same name, so GetRegistry reads it from there.
-                Registry.CurrentUser.CreateSubKey(strRegKey);
+                Registry.CurrentUser.CreateSubKey(strRegKey).Close();
                 Registry.CurrentUser.SetValue(strRegKey, (Object)strRegVal, RegistryValueKind.String);
                 strValMessage = "Registry saved successfully";
             }
