@@ -107,35 +107,35 @@ namespace TestAppInvoice
                 if (tblInvoiceDetails.Rows.Count != 0)
                 {
                     //Company Info
-                    objInvDoc.Company.ComName = Convert.ToString(tblInvoiceDetails.Rows[0]["CompanyName"].ToString());
-                    objInvDoc.Company.ComAddress = Convert.ToString(tblInvoiceDetails.Rows[0]["CompanyAddOne"].ToString());
+                    objInvDoc.Company.ComName = tblInvoiceDetails.Rows[0]["CompanyName"].ToString();
+                    objInvDoc.Company.ComAddress = tblInvoiceDetails.Rows[0]["CompanyAddOne"].ToString();
                     // Post goes to the place field and district to the post field.
-                    objInvDoc.Company.ComPlace = Convert.ToString(tblInvoiceDetails.Rows[0]["CompanyPost"].ToString());
-                    objInvDoc.Company.ComPost = Convert.ToString(tblInvoiceDetails.Rows[0]["CompanyDistrict"].ToString());
-                    objInvDoc.Company.ComPhone = "Mob:  " + Convert.ToString(tblInvoiceDetails.Rows[0]["CompanyPhone"].ToString()) + ", EMail: " + Convert.ToString(tblInvoiceDetails.Rows[0]["CompanyEMail"].ToString());
-                    objInvDoc.Company.GSTNumber = Convert.ToString(tblInvoiceDetails.Rows[0]["ComGSTNumber"].ToString());
+                    objInvDoc.Company.ComPlace = tblInvoiceDetails.Rows[0]["CompanyPost"].ToString();
+                    objInvDoc.Company.ComPost = tblInvoiceDetails.Rows[0]["CompanyDistrict"].ToString();
+                    objInvDoc.Company.ComPhone = "Mob:  " + tblInvoiceDetails.Rows[0]["CompanyPhone"].ToString() + ", EMail: " + tblInvoiceDetails.Rows[0]["CompanyEMail"].ToString();
+                    objInvDoc.Company.GSTNumber = tblInvoiceDetails.Rows[0]["ComGSTNumber"].ToString();
 
                     //Invoice Header
-                    objInvDoc.Header.InvNumber = Convert.ToString(tblInvoiceDetails.Rows[0]["TransactionNumber"].ToString());
+                    objInvDoc.Header.InvNumber = tblInvoiceDetails.Rows[0]["TransactionNumber"].ToString();
                     // TransactionDate goes through a string, so parsing follows the current
                     // culture; a value it cannot read throws and ends the load here.
                     objInvDoc.Header.InvDate = Convert.ToDateTime(tblInvoiceDetails.Rows[0]["TransactionDate"].ToString());
-                    objInvDoc.Header.RoundOff = Convert.ToString(tblInvoiceDetails.Rows[0]["TransRoundOffAmount"].ToString());
+                    objInvDoc.Header.RoundOff = tblInvoiceDetails.Rows[0]["TransRoundOffAmount"].ToString();
                     objInvDoc.Header.InvoiceAmount = Convert.ToDouble(tblInvoiceDetails.Rows[0]["TransactionAmount"].ToString());
                     // The words are built from the total rounded to a whole number, so paise never
                     // appear; Math.Round uses banker's rounding, so 1234.50 gives 1234 and 1235.50
                     // gives 1236.
                     objInvDoc.Header.AmountInWords = objN2W.Number2Words(Convert.ToInt64(Math.Round(objInvDoc.Header.InvoiceAmount))).Trim();
-                    objInvDoc.Header.DocNumber = Convert.ToString(tblInvoiceDetails.Rows[0]["DespatchDocNumber"].ToString());
-                    objInvDoc.Header.DelTerms = Convert.ToString(tblInvoiceDetails.Rows[0]["DeliveryTerms"].ToString());
-                    objInvDoc.Header.Remarks1 = Convert.ToString(tblInvoiceDetails.Rows[0]["InvoiceRemarks1"].ToString());
-                    objInvDoc.Header.Remarks2 = Convert.ToString(tblInvoiceDetails.Rows[0]["InvoiceRemarks2"].ToString());
-                    objInvDoc.Header.CustName = Convert.ToString(tblInvoiceDetails.Rows[0]["ClientName"].ToString()).Trim();
-                    objInvDoc.Header.CustAddress = Convert.ToString(tblInvoiceDetails.Rows[0]["ClientAddress"].ToString());
-                    objInvDoc.Header.CustState = Convert.ToString(tblInvoiceDetails.Rows[0]["StateCode"].ToString()) + '-' + 
-                        Convert.ToString(tblInvoiceDetails.Rows[0]["StateName"].ToString());
-                    objInvDoc.Header.CustPANNumber = Convert.ToString(tblInvoiceDetails.Rows[0]["PANNumber"].ToString());
-                    objInvDoc.Header.CustGSTNumber = Convert.ToString(tblInvoiceDetails.Rows[0]["GSTNumber"].ToString());
+                    objInvDoc.Header.DocNumber = tblInvoiceDetails.Rows[0]["DespatchDocNumber"].ToString();
+                    objInvDoc.Header.DelTerms = tblInvoiceDetails.Rows[0]["DeliveryTerms"].ToString();
+                    objInvDoc.Header.Remarks1 = tblInvoiceDetails.Rows[0]["InvoiceRemarks1"].ToString();
+                    objInvDoc.Header.Remarks2 = tblInvoiceDetails.Rows[0]["InvoiceRemarks2"].ToString();
+                    objInvDoc.Header.CustName = tblInvoiceDetails.Rows[0]["ClientName"].ToString().Trim();
+                    objInvDoc.Header.CustAddress = tblInvoiceDetails.Rows[0]["ClientAddress"].ToString();
+                    objInvDoc.Header.CustState = tblInvoiceDetails.Rows[0]["StateCode"].ToString() + '-' + 
+                        tblInvoiceDetails.Rows[0]["StateName"].ToString();
+                    objInvDoc.Header.CustPANNumber = tblInvoiceDetails.Rows[0]["PANNumber"].ToString();
+                    objInvDoc.Header.CustGSTNumber = tblInvoiceDetails.Rows[0]["GSTNumber"].ToString();
                 }
 
                 //Invoice Details
@@ -159,11 +159,11 @@ namespace TestAppInvoice
                         objInvItem = new InvoiceDetails();
                         // Serial numbers start at 1 and follow the row order the query returns,
                         // which has no ORDER BY.
-                        objInvItem.SLNumber = Convert.ToString((i + 1).ToString());
-                        objInvItem.ItemCode = Convert.ToString(tblInvoiceDetails.Rows[i]["ItemCode"].ToString());
-                        objInvItem.ItemName = Convert.ToString(tblInvoiceDetails.Rows[i]["ItemName"].ToString());
-                        objInvItem.HSNCode = Convert.ToString(tblInvoiceDetails.Rows[i]["HSNCode"].ToString());
-                        objInvItem.UnitName = Convert.ToString(tblInvoiceDetails.Rows[i]["ItemUnitName"].ToString());
+                        objInvItem.SLNumber = (i + 1).ToString();
+                        objInvItem.ItemCode = tblInvoiceDetails.Rows[i]["ItemCode"].ToString();
+                        objInvItem.ItemName = tblInvoiceDetails.Rows[i]["ItemName"].ToString();
+                        objInvItem.HSNCode = tblInvoiceDetails.Rows[i]["HSNCode"].ToString();
+                        objInvItem.UnitName = tblInvoiceDetails.Rows[i]["ItemUnitName"].ToString();
                         objInvItem.UnitPrice = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetUnitPrice"].ToString());
                         objInvItem.Quantity = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"].ToString());
                         objInvItem.GrossAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemGrossAmount"].ToString());
