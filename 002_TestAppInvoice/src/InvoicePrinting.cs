@@ -72,11 +72,11 @@ namespace TestAppInvoice
         }
 
         /// <summary>
-        /// Despite the parameter name this expects a head number, not a transaction number; all
-        /// three queries filter on TransHeadNumber. A value that can not be read throws, so no partly
-        /// filled invoice is returned.
+        /// Takes a head number, not a transaction number; all three queries filter on
+        /// TransHeadNumber. A value that can not be read throws, so no partly filled invoice is
+        /// returned.
         /// </summary>
-        public InvoiceDocument GetInvoiceDetails(long InvoiceNumber)
+        public InvoiceDocument GetInvoiceDetails(long lngHeadNumber)
         {
             string strSQL = "";
             int i = 0;
@@ -101,7 +101,7 @@ namespace TestAppInvoice
                 // then reads just "-".
                 strSQL += "FROM TransSalesHead INNER JOIN ConfigCompany ON TransSalesHead.CompanyNumber = ConfigCompany.CompanyNumber " +
                           "LEFT OUTER JOIN MstrIndiaStates ON TransSalesHead.StateNumber = MstrIndiaStates.StateNumber ";
-                strSQL += "WHERE (TransSalesHead.TransHeadNumber = " + InvoiceNumber + ")";
+                strSQL += "WHERE (TransSalesHead.TransHeadNumber = " + lngHeadNumber + ")";
                 tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
 
                 if (tblInvoiceDetails.Rows.Count != 0)
@@ -149,7 +149,7 @@ namespace TestAppInvoice
                 // alone.
                 strSQL += "FROM TransSalesDetails INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN " +
                           "MstrItemUnits ON MstrItems.ItemUnitNumber = MstrItemUnits.ItemUnitNumber ";
-                strSQL += "WHERE (TransSalesDetails.TransHeadNumber = " + InvoiceNumber + ")";
+                strSQL += "WHERE (TransSalesDetails.TransHeadNumber = " + lngHeadNumber + ")";
                 tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
 
                 if (tblInvoiceDetails.Rows.Count != 0)
@@ -194,7 +194,7 @@ namespace TestAppInvoice
                     "AS SumOfCGSTAmount, ";
                 strSQL += "ItemSalesTaxRate / 2 AS SGSTRate, SUM(ItemSalesTaxAmount / 2) AS SumOfSGSTAmount, SUM(ItemTotalAmount) AS SumOfTotalAmount ";
                 strSQL += "FROM TransSalesDetails ";
-                strSQL += "WHERE (TransHeadNumber = " + InvoiceNumber + ") ";
+                strSQL += "WHERE (TransHeadNumber = " + lngHeadNumber + ") ";
                 strSQL += "GROUP BY ItemSalesTaxRate, ItemSalesTaxRate / 2 ";
                 tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
 
