@@ -80,7 +80,7 @@ namespace TestAppInvoice
         {
             string strSQL = "";
             int i = 0;
-            InvoiceDetails             objInvItem;
+            InvoiceDetails objInvItem;
             GSTDetails objInvTax;
             DataTable tblInvoiceDetails = new DataTable();
             NumberToWords objN2W = new NumberToWords();
@@ -214,9 +214,8 @@ namespace TestAppInvoice
                     }
                 }
             }
-            catch (Exception exErr)
+            catch (Exception)
             {
-                string strMyErr = exErr.Message;
                 throw;
             }
 

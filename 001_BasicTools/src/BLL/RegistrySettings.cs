@@ -24,7 +24,7 @@ namespace BasicTools.BLL
                 // The subkey is created under the key name, but the value is written directly on
                 // the current-user root with the same name, so GetRegistry reads it from there.
                 Registry.CurrentUser.CreateSubKey(strRegKey).Close();
-                Registry.CurrentUser.SetValue(strRegKey, (Object)strRegVal, RegistryValueKind.String);
+                Registry.CurrentUser.SetValue(strRegKey, strRegVal, RegistryValueKind.String);
                 strValMessage = "Registry saved successfully";
             }
             catch
@@ -38,8 +38,7 @@ namespace BasicTools.BLL
             try
             {
                 // A missing value yields an empty string rather than null.
-                string strVal = Registry.CurrentUser.GetValue(strRegKey, "").ToString();
-                return strVal;                
+                return Registry.CurrentUser.GetValue(strRegKey, "").ToString();
             }
             catch 
             {
