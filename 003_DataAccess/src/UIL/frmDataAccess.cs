@@ -20,7 +20,7 @@ namespace DataAccess.UIL
             ClientSize = new System.Drawing.Size(320, 170);
             FormBorderStyle = FormBorderStyle.FixedDialog;
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < strRegKeys.Length; i++)
             {
                 Controls.Add(new Label { Text = strCaptions[i], Left = 12, Top = 15 + i * 30, Width = 80 });
                 txtSettings[i] = new TextBox { Left = 100, Top = 12 + i * 30, Width = 200 };
@@ -37,7 +37,7 @@ namespace DataAccess.UIL
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < strRegKeys.Length; i++)
             {
                 RegistrySettings.SaveRegistry(strRegKeys[i], txtSettings[i].Text);
             }
