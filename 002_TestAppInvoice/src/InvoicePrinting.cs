@@ -86,137 +86,130 @@ namespace TestAppInvoice
             NumberToWords objN2W = new NumberToWords();
             InvoiceDocument objInvDoc = new InvoiceDocument();
 
-            try
+            // Company Information and Invoice Header
+            strSQL = "SELECT TransSalesHead.TransHeadNumber, ConfigCompany.CompanyName, ConfigCompany.CompanyAddOne, ConfigCompany.CompanyAddTwo, " +
+                "ConfigCompany.CompanyPost, ConfigCompany.CompanyPhone, ConfigCompany.CompanyEMail, ConfigCompany.ComPANNumber, ConfigCompany.ComGSTNumber, " +
+                "ConfigCompany.CompanyDistrict, ";
+            strSQL += "TransSalesHead.TransactionNumber, TransSalesHead.YearNumber, TransSalesHead.SeriesNumber, TransSalesHead.TransactionDate, " +
+                "TransSalesHead.ClientName, TransSalesHead.ClientAddress, TransSalesHead.DespatchDocNumber, TransSalesHead.DespatchDocDate, " +
+                "TransSalesHead.DeliveryTerms, TransSalesHead.InvoiceRemarks1, TransSalesHead.InvoiceRemarks2, ";
+            strSQL += "TransSalesHead.GSTNumber, TransSalesHead.PANNumber, MstrIndiaStates.StateCode, MstrIndiaStates.StateName, TransSalesHead.TransDiscRate, " +
+                "TransSalesHead.TransDiscAmount, TransSalesHead.TransRoundOffAmount, TransSalesHead.TransactionAmount ";
+            // The state join is outer, so a customer with no state still loads and CustState
+            // then reads just "-".
+            strSQL += "FROM TransSalesHead INNER JOIN ConfigCompany ON TransSalesHead.CompanyNumber = ConfigCompany.CompanyNumber " +
+                      "LEFT OUTER JOIN MstrIndiaStates ON TransSalesHead.StateNumber = MstrIndiaStates.StateNumber ";
+            strSQL += "WHERE (TransSalesHead.TransHeadNumber = " + lngHeadNumber + ")";
+            tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
+
+            if (tblInvoiceDetails.Rows.Count != 0)
             {
-                // Company Information and Invoice Header
-                strSQL = "SELECT TransSalesHead.TransHeadNumber, ConfigCompany.CompanyName, ConfigCompany.CompanyAddOne, ConfigCompany.CompanyAddTwo, " +
-                    "ConfigCompany.CompanyPost, ConfigCompany.CompanyPhone, ConfigCompany.CompanyEMail, ConfigCompany.ComPANNumber, ConfigCompany.ComGSTNumber, " +
-                    "ConfigCompany.CompanyDistrict, ";
-                strSQL += "TransSalesHead.TransactionNumber, TransSalesHead.YearNumber, TransSalesHead.SeriesNumber, TransSalesHead.TransactionDate, " +
-                    "TransSalesHead.ClientName, TransSalesHead.ClientAddress, TransSalesHead.DespatchDocNumber, TransSalesHead.DespatchDocDate, " +
-                    "TransSalesHead.DeliveryTerms, TransSalesHead.InvoiceRemarks1, TransSalesHead.InvoiceRemarks2, ";
-                strSQL += "TransSalesHead.GSTNumber, TransSalesHead.PANNumber, MstrIndiaStates.StateCode, MstrIndiaStates.StateName, TransSalesHead.TransDiscRate, " +
-                    "TransSalesHead.TransDiscAmount, TransSalesHead.TransRoundOffAmount, TransSalesHead.TransactionAmount ";
-                // The state join is outer, so a customer with no state still loads and CustState
-                // then reads just "-".
-                strSQL += "FROM TransSalesHead INNER JOIN ConfigCompany ON TransSalesHead.CompanyNumber = ConfigCompany.CompanyNumber " +
-                          "LEFT OUTER JOIN MstrIndiaStates ON TransSalesHead.StateNumber = MstrIndiaStates.StateNumber ";
-                strSQL += "WHERE (TransSalesHead.TransHeadNumber = " + lngHeadNumber + ")";
-                tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
+                //Company Info
+                objInvDoc.Company.ComName = tblInvoiceDetails.Rows[0]["CompanyName"].ToString();
+                objInvDoc.Company.ComAddress = tblInvoiceDetails.Rows[0]["CompanyAddOne"].ToString();
+                // Post goes to the place field and district to the post field.
+                objInvDoc.Company.ComPlace = tblInvoiceDetails.Rows[0]["CompanyPost"].ToString();
+                objInvDoc.Company.ComPost = tblInvoiceDetails.Rows[0]["CompanyDistrict"].ToString();
+                objInvDoc.Company.ComPhone = "Mob:  " + tblInvoiceDetails.Rows[0]["CompanyPhone"].ToString() + ", EMail: " + tblInvoiceDetails.Rows[0]["CompanyEMail"].ToString();
+                objInvDoc.Company.GSTNumber = tblInvoiceDetails.Rows[0]["ComGSTNumber"].ToString();
 
-                if (tblInvoiceDetails.Rows.Count != 0)
+                //Invoice Header
+                objInvDoc.Header.InvNumber = tblInvoiceDetails.Rows[0]["TransactionNumber"].ToString();
+                // TransactionDate goes through a string, so parsing follows the current
+                // culture; a value it cannot read throws and ends the load here.
+                objInvDoc.Header.InvDate = Convert.ToDateTime(tblInvoiceDetails.Rows[0]["TransactionDate"].ToString());
+                objInvDoc.Header.RoundOff = tblInvoiceDetails.Rows[0]["TransRoundOffAmount"].ToString();
+                objInvDoc.Header.InvoiceAmount = Convert.ToDouble(tblInvoiceDetails.Rows[0]["TransactionAmount"].ToString());
+                // The words are built from the total rounded to a whole number, so paise never
+                // appear; Math.Round uses banker's rounding, so 1234.50 gives 1234 and 1235.50
+                // gives 1236.
+                objInvDoc.Header.AmountInWords = objN2W.Number2Words(Convert.ToInt64(Math.Round(objInvDoc.Header.InvoiceAmount))).Trim();
+                objInvDoc.Header.DocNumber = tblInvoiceDetails.Rows[0]["DespatchDocNumber"].ToString();
+                objInvDoc.Header.DelTerms = tblInvoiceDetails.Rows[0]["DeliveryTerms"].ToString();
+                objInvDoc.Header.Remarks1 = tblInvoiceDetails.Rows[0]["InvoiceRemarks1"].ToString();
+                objInvDoc.Header.Remarks2 = tblInvoiceDetails.Rows[0]["InvoiceRemarks2"].ToString();
+                objInvDoc.Header.CustName = tblInvoiceDetails.Rows[0]["ClientName"].ToString().Trim();
+                objInvDoc.Header.CustAddress = tblInvoiceDetails.Rows[0]["ClientAddress"].ToString();
+                objInvDoc.Header.CustState = tblInvoiceDetails.Rows[0]["StateCode"].ToString() + '-' + 
+                    tblInvoiceDetails.Rows[0]["StateName"].ToString();
+                objInvDoc.Header.CustPANNumber = tblInvoiceDetails.Rows[0]["PANNumber"].ToString();
+                objInvDoc.Header.CustGSTNumber = tblInvoiceDetails.Rows[0]["GSTNumber"].ToString();
+            }
+
+            //Invoice Details
+            strSQL = "SELECT TransSalesDetails.TransHeadNumber, MstrItems.ItemCode, MstrItems.ItemName, MstrItems.HSNCode, MstrItemUnits.ItemUnitCode, " +
+                "MstrItemUnits.ItemUnitName, ";
+            strSQL += "TransSalesDetails.MaxRetailPrice, TransSalesDetails.ItemNetUnitPrice, TransSalesDetails.ItemQuantity, TransSalesDetails.ItemGrossAmount, " +
+                "TransSalesDetails.ItemDiscRate, TransSalesDetails.ItemDiscAmount, TransSalesDetails.SpecialDiscRate, TransSalesDetails.SpecialDiscAmount, " +
+                "TransSalesDetails.ItemNetAmount, TransSalesDetails.ItemSalesTaxRate, TransSalesDetails.ItemSalesTaxAmount, TransSalesDetails.ItemTotalAmount ";
+            // Items missing from MstrItems drop out of the inner join, so they vanish from the
+            // lines but still count in the tax groups below, which read TransSalesDetails
+            // alone.
+            strSQL += "FROM TransSalesDetails INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN " +
+                      "MstrItemUnits ON MstrItems.ItemUnitNumber = MstrItemUnits.ItemUnitNumber ";
+            strSQL += "WHERE (TransSalesDetails.TransHeadNumber = " + lngHeadNumber + ")";
+            tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
+
+            if (tblInvoiceDetails.Rows.Count != 0)
+            {
+                for (i = 0; i < tblInvoiceDetails.Rows.Count; i++)
                 {
-                    //Company Info
-                    objInvDoc.Company.ComName = tblInvoiceDetails.Rows[0]["CompanyName"].ToString();
-                    objInvDoc.Company.ComAddress = tblInvoiceDetails.Rows[0]["CompanyAddOne"].ToString();
-                    // Post goes to the place field and district to the post field.
-                    objInvDoc.Company.ComPlace = tblInvoiceDetails.Rows[0]["CompanyPost"].ToString();
-                    objInvDoc.Company.ComPost = tblInvoiceDetails.Rows[0]["CompanyDistrict"].ToString();
-                    objInvDoc.Company.ComPhone = "Mob:  " + tblInvoiceDetails.Rows[0]["CompanyPhone"].ToString() + ", EMail: " + tblInvoiceDetails.Rows[0]["CompanyEMail"].ToString();
-                    objInvDoc.Company.GSTNumber = tblInvoiceDetails.Rows[0]["ComGSTNumber"].ToString();
-
-                    //Invoice Header
-                    objInvDoc.Header.InvNumber = tblInvoiceDetails.Rows[0]["TransactionNumber"].ToString();
-                    // TransactionDate goes through a string, so parsing follows the current
-                    // culture; a value it cannot read throws and ends the load here.
-                    objInvDoc.Header.InvDate = Convert.ToDateTime(tblInvoiceDetails.Rows[0]["TransactionDate"].ToString());
-                    objInvDoc.Header.RoundOff = tblInvoiceDetails.Rows[0]["TransRoundOffAmount"].ToString();
-                    objInvDoc.Header.InvoiceAmount = Convert.ToDouble(tblInvoiceDetails.Rows[0]["TransactionAmount"].ToString());
-                    // The words are built from the total rounded to a whole number, so paise never
-                    // appear; Math.Round uses banker's rounding, so 1234.50 gives 1234 and 1235.50
-                    // gives 1236.
-                    objInvDoc.Header.AmountInWords = objN2W.Number2Words(Convert.ToInt64(Math.Round(objInvDoc.Header.InvoiceAmount))).Trim();
-                    objInvDoc.Header.DocNumber = tblInvoiceDetails.Rows[0]["DespatchDocNumber"].ToString();
-                    objInvDoc.Header.DelTerms = tblInvoiceDetails.Rows[0]["DeliveryTerms"].ToString();
-                    objInvDoc.Header.Remarks1 = tblInvoiceDetails.Rows[0]["InvoiceRemarks1"].ToString();
-                    objInvDoc.Header.Remarks2 = tblInvoiceDetails.Rows[0]["InvoiceRemarks2"].ToString();
-                    objInvDoc.Header.CustName = tblInvoiceDetails.Rows[0]["ClientName"].ToString().Trim();
-                    objInvDoc.Header.CustAddress = tblInvoiceDetails.Rows[0]["ClientAddress"].ToString();
-                    objInvDoc.Header.CustState = tblInvoiceDetails.Rows[0]["StateCode"].ToString() + '-' + 
-                        tblInvoiceDetails.Rows[0]["StateName"].ToString();
-                    objInvDoc.Header.CustPANNumber = tblInvoiceDetails.Rows[0]["PANNumber"].ToString();
-                    objInvDoc.Header.CustGSTNumber = tblInvoiceDetails.Rows[0]["GSTNumber"].ToString();
-                }
-
-                //Invoice Details
-                strSQL = "SELECT TransSalesDetails.TransHeadNumber, MstrItems.ItemCode, MstrItems.ItemName, MstrItems.HSNCode, MstrItemUnits.ItemUnitCode, " +
-                    "MstrItemUnits.ItemUnitName, ";
-                strSQL += "TransSalesDetails.MaxRetailPrice, TransSalesDetails.ItemNetUnitPrice, TransSalesDetails.ItemQuantity, TransSalesDetails.ItemGrossAmount, " +
-                    "TransSalesDetails.ItemDiscRate, TransSalesDetails.ItemDiscAmount, TransSalesDetails.SpecialDiscRate, TransSalesDetails.SpecialDiscAmount, " +
-                    "TransSalesDetails.ItemNetAmount, TransSalesDetails.ItemSalesTaxRate, TransSalesDetails.ItemSalesTaxAmount, TransSalesDetails.ItemTotalAmount ";
-                // Items missing from MstrItems drop out of the inner join, so they vanish from the
-                // lines but still count in the tax groups below, which read TransSalesDetails
-                // alone.
-                strSQL += "FROM TransSalesDetails INNER JOIN MstrItems ON TransSalesDetails.ItemNumber = MstrItems.ItemNumber LEFT OUTER JOIN " +
-                          "MstrItemUnits ON MstrItems.ItemUnitNumber = MstrItemUnits.ItemUnitNumber ";
-                strSQL += "WHERE (TransSalesDetails.TransHeadNumber = " + lngHeadNumber + ")";
-                tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
-
-                if (tblInvoiceDetails.Rows.Count != 0)
-                {
-                    for (i = 0; i < tblInvoiceDetails.Rows.Count; i++)
+                    objInvItem = new InvoiceDetails();
+                    // Serial numbers start at 1 and follow the row order the query returns,
+                    // which has no ORDER BY.
+                    objInvItem.SLNumber = (i + 1).ToString();
+                    objInvItem.ItemCode = tblInvoiceDetails.Rows[i]["ItemCode"].ToString();
+                    objInvItem.ItemName = tblInvoiceDetails.Rows[i]["ItemName"].ToString();
+                    objInvItem.HSNCode = tblInvoiceDetails.Rows[i]["HSNCode"].ToString();
+                    objInvItem.UnitName = tblInvoiceDetails.Rows[i]["ItemUnitName"].ToString();
+                    objInvItem.UnitPrice = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetUnitPrice"].ToString());
+                    objInvItem.Quantity = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"].ToString());
+                    objInvItem.GrossAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemGrossAmount"].ToString());
+                    objInvItem.DiscRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemDiscRate"].ToString());
+                    objInvItem.DiscAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemDiscAmount"].ToString());
+                    objInvItem.SpDiscRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SpecialDiscRate"].ToString());
+                    objInvItem.SpDiscAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SpecialDiscAmount"].ToString());
+                    objInvItem.GSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemSalesTaxRate"].ToString());
+                    objInvItem.GSTAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemSalesTaxAmount"].ToString());
+                    // A zero quantity would divide by zero, so the stored unit price stands
+                    // in; otherwise the rate is net amount over quantity, e.g. 450 over 3
+                    // gives 150.
+                    if (Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"]) == 0)
                     {
-                        objInvItem = new InvoiceDetails();
-                        // Serial numbers start at 1 and follow the row order the query returns,
-                        // which has no ORDER BY.
-                        objInvItem.SLNumber = (i + 1).ToString();
-                        objInvItem.ItemCode = tblInvoiceDetails.Rows[i]["ItemCode"].ToString();
-                        objInvItem.ItemName = tblInvoiceDetails.Rows[i]["ItemName"].ToString();
-                        objInvItem.HSNCode = tblInvoiceDetails.Rows[i]["HSNCode"].ToString();
-                        objInvItem.UnitName = tblInvoiceDetails.Rows[i]["ItemUnitName"].ToString();
-                        objInvItem.UnitPrice = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetUnitPrice"].ToString());
-                        objInvItem.Quantity = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"].ToString());
-                        objInvItem.GrossAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemGrossAmount"].ToString());
-                        objInvItem.DiscRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemDiscRate"].ToString());
-                        objInvItem.DiscAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemDiscAmount"].ToString());
-                        objInvItem.SpDiscRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SpecialDiscRate"].ToString());
-                        objInvItem.SpDiscAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SpecialDiscAmount"].ToString());
-                        objInvItem.GSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemSalesTaxRate"].ToString());
-                        objInvItem.GSTAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemSalesTaxAmount"].ToString());
-                        // A zero quantity would divide by zero, so the stored unit price stands
-                        // in; otherwise the rate is net amount over quantity, e.g. 450 over 3
-                        // gives 150.
-                        if (Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"]) == 0)
-                        {
-                            objInvItem.NetUnitRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetUnitPrice"].ToString());
-                        }
-                        else
-                        {
-                            objInvItem.NetUnitRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetAmount"]) / Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"]);
-                        }
-
-                        objInvDoc.Details.Add(objInvItem);
+                        objInvItem.NetUnitRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetUnitPrice"].ToString());
                     }
-                }
-
-                //Invoice Tax Group
-                strSQL = "SELECT ItemSalesTaxRate, SUM(ItemNetAmount) AS SumOfNetAmount, ItemSalesTaxRate / 2 AS CGSTRate, SUM(ItemSalesTaxAmount / 2) " +
-                    "AS SumOfCGSTAmount, ";
-                strSQL += "ItemSalesTaxRate / 2 AS SGSTRate, SUM(ItemSalesTaxAmount / 2) AS SumOfSGSTAmount, SUM(ItemTotalAmount) AS SumOfTotalAmount ";
-                strSQL += "FROM TransSalesDetails ";
-                strSQL += "WHERE (TransHeadNumber = " + lngHeadNumber + ") ";
-                strSQL += "GROUP BY ItemSalesTaxRate, ItemSalesTaxRate / 2 ";
-                tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
-
-                if (tblInvoiceDetails.Rows.Count != 0)
-                {
-                    for (i = 0; i < tblInvoiceDetails.Rows.Count; i++)
+                    else
                     {
-                        objInvTax = new GSTDetails();
-                        objInvTax.GSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemSalesTaxRate"].ToString());
-                        objInvTax.NetAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SumOfNetAmount"].ToString());
-                        objInvTax.CGSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["CGSTRate"].ToString());
-                        objInvTax.CGSTAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SumOfCGSTAmount"].ToString());
-                        objInvTax.SGSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SGSTRate"].ToString());
-                        objInvTax.SGSTAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SumOfSGSTAmount"].ToString());
-
-                        objInvDoc.TaxGroup.Add(objInvTax);
+                        objInvItem.NetUnitRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemNetAmount"]) / Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemQuantity"]);
                     }
+
+                    objInvDoc.Details.Add(objInvItem);
                 }
             }
-            catch (Exception)
+
+            //Invoice Tax Group
+            strSQL = "SELECT ItemSalesTaxRate, SUM(ItemNetAmount) AS SumOfNetAmount, ItemSalesTaxRate / 2 AS CGSTRate, SUM(ItemSalesTaxAmount / 2) " +
+                "AS SumOfCGSTAmount, ";
+            strSQL += "ItemSalesTaxRate / 2 AS SGSTRate, SUM(ItemSalesTaxAmount / 2) AS SumOfSGSTAmount, SUM(ItemTotalAmount) AS SumOfTotalAmount ";
+            strSQL += "FROM TransSalesDetails ";
+            strSQL += "WHERE (TransHeadNumber = " + lngHeadNumber + ") ";
+            strSQL += "GROUP BY ItemSalesTaxRate, ItemSalesTaxRate / 2 ";
+            tblInvoiceDetails = BLDataAccess.ExecuteDataQuery(strSQL);
+
+            if (tblInvoiceDetails.Rows.Count != 0)
             {
-                throw;
+                for (i = 0; i < tblInvoiceDetails.Rows.Count; i++)
+                {
+                    objInvTax = new GSTDetails();
+                    objInvTax.GSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["ItemSalesTaxRate"].ToString());
+                    objInvTax.NetAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SumOfNetAmount"].ToString());
+                    objInvTax.CGSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["CGSTRate"].ToString());
+                    objInvTax.CGSTAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SumOfCGSTAmount"].ToString());
+                    objInvTax.SGSTRate = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SGSTRate"].ToString());
+                    objInvTax.SGSTAmount = Convert.ToDouble(tblInvoiceDetails.Rows[i]["SumOfSGSTAmount"].ToString());
+
+                    objInvDoc.TaxGroup.Add(objInvTax);
+                }
             }
 
             return objInvDoc;
